@@ -85,6 +85,7 @@ public class QuickSlot : ItemSlot
 			UnityEngine.Object.Destroy(item.gameObject);
 		}
 		Spell newSpell = Spell.Make(idx);
+		item = newSpell;
 			newSpell.transform.position = transform.position;
 		AddChild(newSpell);
 	}

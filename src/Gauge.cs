@@ -1,0 +1,7 @@
+public class Gauge : Obj
+{
+	public void SetValue(float v)
+	{
+		transform.localScale.x = UnityEngine.Mathf.Clamp01(v);
+	}
+}

@@ -1,0 +1,10 @@
+public class Monster : Character
+{
+	public int racetype;
+	public int index;
+
+	private void Update()
+	{
+		if(hp <= 0) Destroy(gameObject);
+	}
+}

@@ -1,0 +1,9 @@
+public class Potion : Item
+{
+	public override bool Use()
+	{
+		Player.a.hp += getValueID("Heal");
+		Inventory.a.RemoveItem(this);
+		return true;
+	}
+}

@@ -1,0 +1,7 @@
+public static class Timer
+{
+	public static long getTick()
+	{
+		return (long)(UnityEngine.Time.time * 1000);
+	}
+}

@@ -1,0 +1,7 @@
+public class TweenDelay : Tween
+{
+	public TweenDelay(float seconds)
+	{
+		duration = seconds;
+	}
+}
