@@ -42,7 +42,7 @@ public class FrameworkTests : Scene
 	static float Lifetime(Monologue m)
 	{
 		float t = 0;
-		for (; m; t += frame) Host.Frame(frame);
+		for (; m && t < 9; t += frame) Host.Frame(frame);
 		return t;
 	}
 

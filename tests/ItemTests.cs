@@ -111,6 +111,7 @@ public class ItemTests : Scene
 		ItemManager.a.inventory.bShowInventory = false;
 		Tap(quick[3]);
 		Assert.Equal(quick[3].item, Player.a.currentSpell);
+		Assert.Equal("E", Shown(quick[1]));
 	}
 
 	[Fact]
