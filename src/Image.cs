@@ -5,7 +5,6 @@ public class Image : Obj
 	public static Image Make(string sprite = null)
 	{
 		GameObject go = new GameObject("Image");
-		go.AddComponent<MeshFilter>();
 		go.AddComponent<MeshRenderer>();
 		Image ret = go.AddComponent<Image>();
 		if(sprite != null) ret.SetTexture(Resources.Load<Texture2D>(sprite));

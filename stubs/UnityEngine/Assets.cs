@@ -33,7 +33,6 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		public Texture mainTexture;
-		public Color color = new Color(1, 1, 1);
 	}
 
 	public class Renderer : Component
