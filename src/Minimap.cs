@@ -99,6 +99,7 @@ public class Minimap : Pelvato.Control
 		level.SetColor(Util.Color(0x1a1612));
 
 		// A fresh copy is made per call so painting never touches the loaded asset.
+		if(oritex) Destroy(oritex);
 		oritex = Instantiate(UnityEngine.Resources.Load<UnityEngine.Texture2D>("Sprites/map"));
 
 		UnityEngine.Vector3 vec = new UnityEngine.Vector3();

@@ -27,7 +27,7 @@ namespace UnityEngine
 				c.gameObject.components.Remove(c);
 				return;
 			}
-			GameObject g = (GameObject)o;
+			if (!(o is GameObject g)) return;
 			GameObject.live.Remove(g);
 			foreach (Component k in g.components) k.dead = true;
 			foreach (Transform t in g.transform.children.ToArray()) Destroy(t.gameObject);
