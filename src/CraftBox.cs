@@ -24,10 +24,7 @@ public class CraftBox : Pelvato.Control
             {
                 if (_instance == null)
                 {
-                    if (_instance == null)
-                    {
-                        _instance = UnityEngine.Object.FindObjectOfType<CraftBox>();
-                    }
+                    _instance = UnityEngine.Object.FindObjectOfType<CraftBox>();
                     if (_instance == null)
                     {
                         _instance = Obj.Load<CraftBox>("Prefabs/UI/Craft");
@@ -83,21 +80,20 @@ public class CraftBox : Pelvato.Control
     {
         for (int i = 0; i < slot.Length; ++i)
         {
-            int x = i;
-            slot[x] = CraftSlot.Make(true);
+            slot[i] = CraftSlot.Make(true);
             // Slot 0 sits at x-16 and slot 1 at x+16, 32 units apart.
-            slot[x].x = -16 + i * 32 + this.x;
-            slot[x].y = 26.0f;
-            slot[x].z = 149.0f;
-            slot[x].gameObject.transform.parent = gameObject.transform;
+            slot[i].x = -16 + i * 32 + this.x;
+            slot[i].y = 26.0f;
+            slot[i].z = 149.0f;
+            slot[i].gameObject.transform.parent = gameObject.transform;
         }
         GetChild<CtrlButton>("craftbtn").AddListener("OnRelease", delegate {
             // Both slots must be filled before any recipe is checked. IsExistItem and the table
             // scan depend on this.
             if (slot[0].item == null || slot[1].item == null) { return; }
-            bool foun = false;
+            bool found = false;
             // 지팡이 만들기
-            if (IsExistItem(13,5) != false)
+            if (IsExistItem(13,5))
             {
                 Weapon weapon = null;
                 // Slot 1 is preferred, so if both slots hold a weapon, the one in slot 1 is
@@ -115,12 +111,12 @@ public class CraftBox : Pelvato.Control
                         // 16 is added, so bit 4 is always set. For example, id 37 becomes 53, and
                         // id 53 also stays 53.
                         Inventory.a.AddItem(((weapon.id & 2147483631) + 16));
-                        foun = true;
+                        found = true;
                     }
                 }
             }
             // 몽둥이 만들기
-            else if (IsExistItem(13, 6) != false)
+            else if (IsExistItem(13, 6))
             {
                 Weapon weapon = null;
                 if (slot[1].item as Weapon) { weapon = slot[1].item as Weapon; }
@@ -131,12 +127,12 @@ public class CraftBox : Pelvato.Control
                         weapon.category == "staff")
                     {
                         Inventory.a.AddItem(((weapon.id & 2147483631) + 16));
-                        foun = true;
+                        found = true;
                     }
                 }
             }
             // 천옷 만들기
-            else if (IsExistItem(13, 7) != false)
+            else if (IsExistItem(13, 7))
             {
                 Armor armor = null;
                 if (slot[1].item as Armor) { armor = slot[1].item as Armor; }
@@ -146,12 +142,12 @@ public class CraftBox : Pelvato.Control
                     if (armor.category == "cloth")
                     {
                         Inventory.a.AddItem(((armor.id & 2147483631) + 16));
-                        foun = true;
+                        found = true;
                     }
                 }
             }
             // 경갑 만들기
-            else if (IsExistItem(13, 8) != false)
+            else if (IsExistItem(13, 8))
             {
                 Armor armor = null;
                 if (slot[1].item as Armor) { armor = slot[1].item as Armor; }
@@ -161,12 +157,12 @@ public class CraftBox : Pelvato.Control
                     if (armor.category == "light")
                     {
                         Inventory.a.AddItem(((armor.id & 2147483631) + 16));
-                        foun = true;
+                        found = true;
                     }
                 }
             }
             // 중갑 만들기
-            else if (IsExistItem(13, 9) != false)
+            else if (IsExistItem(13, 9))
             {
                 Armor armor = null;
                 if (slot[1].item as Armor) { armor = slot[1].item as Armor; }
@@ -176,11 +172,11 @@ public class CraftBox : Pelvato.Control
                     if (armor.category == "heavy")
                     {
                         Inventory.a.AddItem(((armor.id & 2147483631) + 16));
-                        foun = true;
+                        found = true;
                     }
                 }
             }
-            if (!foun)
+            if (!found)
             {
                 // Each recipe row is read as input type, input index, input type, input index,
                 // then output type, output index and count. The two inputs may sit in either slot.
@@ -197,7 +193,7 @@ public class CraftBox : Pelvato.Control
                                     if (int.Parse(row[3]) == slot[1].item.index)
                                     {
                                         MakeItem(int.Parse(row[4]), int.Parse(row[5]), int.Parse(row[6]));
-                                        foun = true;
+                                        found = true;
                                     }
                                 }
                                 // This break leaves only the do-while(false), not the foreach.
@@ -215,7 +211,7 @@ public class CraftBox : Pelvato.Control
                                     if (int.Parse(row[1]) == slot[1].item.index)
                                     {
                                         MakeItem(int.Parse(row[4]), int.Parse(row[5]), int.Parse(row[6]));
-                                        foun = true;
+                                        found = true;
                                     }
                                     // This also leaves only the do-while(false). A match does not
                                     // stop the scan, so every matching row in "skill-recipe"
@@ -227,7 +223,7 @@ public class CraftBox : Pelvato.Control
                     } while (false);
                 }
             }
-            if (foun)
+            if (found)
             {
                 Sound.Play("put");
             }
@@ -235,7 +231,7 @@ public class CraftBox : Pelvato.Control
             // failed attempt leaves the items in the inventory.
             for (int i = 0; i < slot.Length; ++i)
             {
-                if (foun)
+                if (found)
                 {
                     Inventory.a.RemoveItem(slot[i].item);
                 }
