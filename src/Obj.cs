@@ -92,9 +92,4 @@ public class Obj : MonoBehaviour
 	{
 		tweens.Add(t);
 	}
-
-	public static explicit operator Obj(GameObject go)
-	{
-		return go.GetComponent<Obj>();
-	}
 }

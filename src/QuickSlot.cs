@@ -91,7 +91,6 @@ public class QuickSlot : ItemSlot
 	}
 	public void SetItem(int type, int index, int prefix, bool special)
 	{
-		item = null;
 		item = Item.Make(type,index,prefix,special);
 
 		SetStackNumber();
@@ -132,7 +131,7 @@ public class QuickSlot : ItemSlot
 
 		for (int i = 0; i < quickSlots.Length; i++) 
 		{
-			QuickSlot slot =(QuickSlot)(Obj)quickSlots[i];
+			QuickSlot slot = quickSlots[i].GetComponent<QuickSlot>();
 			if(slot.IsBound(inputevent.x,inputevent.y))
 			{
 				if(slot != this)
@@ -184,7 +183,7 @@ public class QuickSlot : ItemSlot
 						select.SetPos(x,y,z-1);
 						AddChild(select);
 					}
-					PlayerController.a.selectSlot = (ItemSlot)this;
+					PlayerController.a.selectSlot = this;
 				}
 			}
 			else
@@ -202,7 +201,7 @@ public class QuickSlot : ItemSlot
 								select.SetPos(x,y,z-1);
 								AddChild(select);
 							}
-							PlayerController.a.selectSlot = (ItemSlot)this;
+							PlayerController.a.selectSlot = this;
 						}
 					}
 					else if(item as Weapon != null || item as Shield != null || item as Arrow != null)
