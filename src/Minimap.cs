@@ -67,7 +67,7 @@ public class Minimap : Pelvato.Control
 			}
 			else if(tile5th==2 || tile5th==3)
 			{
-				if((((int)Stage.a.tileset[px,py]>>8)&0xf) == 3)//is group
+				if((((int)tile>>8)&0xf) == 3)//is group
 				{
 					tempcolor = Util.Color(0x802a2323);
 				}

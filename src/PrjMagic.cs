@@ -69,7 +69,7 @@ public class PrjMagic : Projectile {
     public static void PoisonArrow(Character _own, Character _target, float[] data) {
         // Damage is null and the hit skips AttackedBy, so this only applies poison with the given
         // data.
-        PrjMagic bullet = Make("acid", _own, _target, null, () => {
+        Make("acid", _own, _target, null, () => {
             StatusEffect.On("Poison", _target, data);
         });
     }

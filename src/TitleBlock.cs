@@ -4,7 +4,7 @@ public class TitleBlock : Obj {
 		UnityEngine.MeshFilter mf = go.GetComponent<UnityEngine.MeshFilter>();
 		// Reading .mesh gives this object its own mesh instance, so the UV change does not touch
 		// other users of the shared mesh.
-		UnityEngine.Mesh m = go.GetComponent<UnityEngine.MeshFilter>().mesh;
+		UnityEngine.Mesh m = mf.mesh;
 		if (bWall) {
 			Block.SetWallUV(m, true, true);
 		} else {
